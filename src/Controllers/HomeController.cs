@@ -5,17 +5,14 @@ using Divisima.DAL.Entities;
 using Divisima.DAL.EntityFramework;
 using Divisima.DAL.UnitOfWork;
 using static Divisima.DAL.Interfaces.IUnitOfWork;
-using Divisima.DAL.Entities.IA;
 using System.Security.Cryptography;
 using Divisima.DAL.Repositories;
 using System.Xml.Linq;
 using System.Collections;
-using Divisima.DAL.Query;
 using static System.Net.Mime.MediaTypeNames;
 using System;
 using Divisima.WebAPI.Policy;
 using Microsoft.AspNetCore.Authorization;
-using Divisima.DAL.Controle;
 
 namespace Divisima.WebAPI.Controllers
 {

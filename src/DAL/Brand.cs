@@ -1,0 +1,8 @@
+namespace Divisima.DAL.Entities;
+
+public class Brand
+{
+    public int Id { get; set; }
+
+    public string? Name { get; set; }
+}
