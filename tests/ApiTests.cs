@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http.Json;
 using Divisima.DAL.Entities;
+using Divisima.WebAPI;
 using Divisima.WebAPI.Controllers;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Xunit;
@@ -29,6 +30,14 @@ public class ApiTests(WebApplicationFactory<Program> factory) : IClassFixture<We
         Assert.Equal(name + "!", (await client.GetFromJsonAsync<Brand>($"/api/home/{brand.Id}"))!.Name);
         await client.DeleteAsync($"/api/markasil/{brand.Id}");
         Assert.DoesNotContain((await client.GetFromJsonAsync<List<Brand>>("/api/home"))!, b => b.Id == brand.Id);
+    }
+
+    [Fact]
+    public async Task ForecastGivesFiveDays()
+    {
+        var forecasts = (await client.GetFromJsonAsync<WeatherForecast[]>("/WeatherForecast"))!;
+        Assert.Equal(5, forecasts.Length);
+        Assert.All(forecasts, f => Assert.NotNull(f.Summary));
     }
 
     [Fact]
