@@ -14,13 +14,13 @@ public class ApiTests(WebApplicationFactory<Program> factory) : IClassFixture<We
     public async Task BrandsNeedTheLoginToken()
     {
         Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("/api/home")).StatusCode);
-        Assert.Equal("", await client.GetStringAsync("/api/login?username=adminOk&password=wrong"));
+        Assert.Equal("", await Login("wrong"));
     }
 
     [Fact]
     public async Task LoggedInUserManagesABrand()
     {
-        var token = await client.GetStringAsync("/api/login?username=adminOk&password=PASSWORD_PLACEHOLDER");
+        var token = await Login("PASSWORD_PLACEHOLDER");
         client.DefaultRequestHeaders.Authorization = new("Bearer", token);
         var name = Guid.NewGuid().ToString();
         await client.PostAsJsonAsync("/api/home", new Brand { Name = name });
@@ -31,6 +31,9 @@ public class ApiTests(WebApplicationFactory<Program> factory) : IClassFixture<We
         await client.DeleteAsync($"/api/markasil/{brand.Id}");
         Assert.DoesNotContain((await client.GetFromJsonAsync<List<Brand>>("/api/home"))!, b => b.Id == brand.Id);
     }
+
+    async Task<string> Login(string password) => await (await client.PostAsync("/api/login",
+        new FormUrlEncodedContent(new Dictionary<string, string> { ["username"] = "adminOk", ["password"] = password }))).Content.ReadAsStringAsync();
 
     [Fact]
     public async Task ForecastGivesFiveDays()

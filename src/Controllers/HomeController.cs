@@ -78,10 +78,10 @@ namespace Divisima.WebAPI.Controllers
             return "Updated";
         }
 
-        [HttpGet]
+        [HttpPost]
         [Route("/api/login")]
         [AllowAnonymous]
-        public string Login(string username, string password)
+        public string Login([FromForm] string username, [FromForm] string password)
         {
             string token="non";
             if(username =="adminOk" && password == "PASSWORD_PLACEHOLDER")
